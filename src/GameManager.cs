@@ -61,9 +61,9 @@ public class GameManager : MonoBehaviour
             }
         }
 
-        foreach(GameObject temp in cards)
+        foreach(GameObject card in cards)
         {
-            temp.GetComponent<cardscript>().SetupGraphics();
+            card.GetComponent<cardscript>().SetupGraphics();
         }
 
         if (_init != true)
@@ -84,31 +84,31 @@ public class GameManager : MonoBehaviour
 
     private void checkCards()
     {
-        List<int> _c = new List<int>();
+        List<int> faceUp = new List<int>();
         for(int i=0;i<cards.Length;i++)
         {
             if (cards[i].GetComponent<cardscript>()._state == 1)
-                _c.Add(i);
+                faceUp.Add(i);
         }
         // A comparison runs only when exactly two cards are face up. Matched cards sit at 2 and
         // are not counted.
-        if (_c.Count == 2)
+        if (faceUp.Count == 2)
         {
-            cardComparison(_c);
+            cardComparison(faceUp);
             print(1);
         }
         
     }
 
-    private void cardComparison(List<int> c)
+    private void cardComparison(List<int> faceUp)
     {
         cardscript.dont = true;
-        int x = 0;
-        if(cards[c[0]].GetComponent<cardscript>().cardvalue==cards[c[1]].GetComponent<cardscript>().cardvalue)
+        int newState = 0;
+        if(cards[faceUp[0]].GetComponent<cardscript>().cardvalue==cards[faceUp[1]].GetComponent<cardscript>().cardvalue)
         {
             // A match sets state 2 and keeps the pair face up. A mismatch sets 0, which shows the
             // backs after the pause.
-            x = 2;
+            newState = 2;
             _matches--;
             
             ScoreText.text = "Number of matches left: " + _matches;
@@ -121,11 +121,11 @@ public class GameManager : MonoBehaviour
             }
 
         }
-        for(int i=0; i<c.Count; i++)
+        for(int i=0; i<faceUp.Count; i++)
         {
 
-            cards[c[i]].GetComponent<cardscript>()._state = x;
-            cards[c[i]].GetComponent<cardscript>().falseCheck();
+            cards[faceUp[i]].GetComponent<cardscript>()._state = newState;
+            cards[faceUp[i]].GetComponent<cardscript>().falseCheck();
             
         }
 

@@ -62,9 +62,9 @@ public class GameManagerHard : MonoBehaviour
             }
         }
 
-        foreach(GameObject temp in cards)
+        foreach(GameObject card in cards)
         {
-            temp.GetComponent<cardscripthard>().SetupGraphics();
+            card.GetComponent<cardscripthard>().SetupGraphics();
         }
 
         if (_init != true)
@@ -85,30 +85,30 @@ public class GameManagerHard : MonoBehaviour
 
     private void checkCards()
     {
-        List<int> _c = new List<int>();
+        List<int> faceUp = new List<int>();
         for(int i=0;i<cards.Length;i++)
         {
             if (cards[i].GetComponent<cardscripthard>()._state == 1)
-                _c.Add(i);
+                faceUp.Add(i);
         }
         // Compares only when exactly two cards show their face.
-        if (_c.Count == 2)
+        if (faceUp.Count == 2)
         {
-            cardComparison(_c);
+            cardComparison(faceUp);
             print(1);
         }
         
     }
 
-    private void cardComparison(List<int> c)
+    private void cardComparison(List<int> faceUp)
     {
         cardscripthard.dont = true;
-        int x = 0;
-        if(cards[c[0]].GetComponent<cardscripthard>().cardvalue==cards[c[1]].GetComponent<cardscripthard>().cardvalue)
+        int newState = 0;
+        if(cards[faceUp[0]].GetComponent<cardscripthard>().cardvalue==cards[faceUp[1]].GetComponent<cardscripthard>().cardvalue)
         {
             // State 2 keeps a matched pair face up for good. State 0 turns a mismatch back over
             // after the pause.
-            x = 2;
+            newState = 2;
             _matches--;
             
             ScoreText.text = "Number of matches left: " + _matches;
@@ -121,11 +121,11 @@ public class GameManagerHard : MonoBehaviour
             }
 
         }
-        for(int i=0; i<c.Count; i++)
+        for(int i=0; i<faceUp.Count; i++)
         {
 
-            cards[c[i]].GetComponent<cardscripthard>()._state = x;
-            cards[c[i]].GetComponent<cardscripthard>().falseCheck();
+            cards[faceUp[i]].GetComponent<cardscripthard>()._state = newState;
+            cards[faceUp[i]].GetComponent<cardscripthard>().falseCheck();
             
         }
 
